@@ -1,5 +1,4 @@
 using ESRI.ArcGIS.Carto;
-using ESRI.ArcGIS.DataSourcesFile;
 using ESRI.ArcGIS.Geodatabase;
 namespace SolteFen.Underground.PrireNo
 {

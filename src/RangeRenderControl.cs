@@ -7,7 +7,6 @@ using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.Geometry;
 using SymbolSelector;
 using ESRI.ArcGIS.Geodatabase;
-using ESRI.ArcGIS.DataSourcesFile;
 
 namespace SolteFen.Underground.PrireNo
 {

@@ -8,7 +8,6 @@ using ESRI.ArcGIS.Display;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.Geometry;
 
-using ESRI.ArcGIS.DataSourcesFile;
 
 namespace SolteFen.Underground.PrireNo
 {
