@@ -78,6 +78,34 @@ namespace SolteFen.Underground.PrireNo
            picSym.Image = bmp;
        }
 
+       /// <summary>
+       /// 在白色背景的位图上用符号绘制几何，位图大小与边界相同
+       /// </summary>
+       /// <param name="pSym">ISymbol</param>
+       /// <param name="pGeometry">几何实例</param>
+       /// <param name="pEnvelope">边界实例</param>
+       /// <returns>绘制后的位图</returns>
+       public static Bitmap Draw_Symbol(ISymbol pSym, IGeometry pGeometry, Envelope pEnvelope)
+       {
+           Bitmap bmp = new Bitmap((int)pEnvelope.Width, (int)pEnvelope.Height);
+           Graphics m_Graphics = Graphics.FromImage(bmp);
+           // White is the image list's transparent colour.
+           m_Graphics.Clear(Color.White);
+           tagRECT mRECT = new tagRECT();
+           mRECT.right = bmp.Width;
+           mRECT.bottom = bmp.Height;
+           IDisplayTransformation pTransformation = new DisplayTransformationClass();
+           pTransformation.VisibleBounds = pEnvelope;
+           pTransformation.DeviceFrame = mRECT;
+           System.IntPtr m_Hdc = m_Graphics.GetHdc();
+           pSym.SetupDC(m_Hdc.ToInt32(), pTransformation);
+           pSym.Draw(pGeometry);
+           pSym.ResetDC();
+           m_Graphics.ReleaseHdc(m_Hdc);
+           m_Graphics.Dispose();
+           return bmp;
+       }
+
 
         /// <summary>
         /// 根据symbol创建一个临时的IGeomentry实例
