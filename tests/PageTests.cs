@@ -128,20 +128,31 @@ public class PageTests
     }
 
     [Fact]
-    public void SelectorReturnsAnEditedCopyOnlyWhenConfirmed()
+    public void SymbolButtonOpensTheSelectorWhichEditsACopyOnlyWhenConfirmed()
     {
         SimpleMarkerSymbolClass old = new SimpleMarkerSymbolClass { Size = 8 };
-        foreach (string button in new[] { "btnOK", "btnCancel" })
+        IGeoFeatureLayer layer = Pages.Layer(esriGeometryType.esriGeometryPoint, "V", 1.0);
+        layer.Renderer = new SimpleRendererClass { Symbol = old };
+        SymbolizePropertyControl page = Pages.Open(layer);
+        foreach (string button in new[] { "btnCancel", "btnOK" })
         {
-            ISymbolSelector selector = new ISymbolSelector();
-            selector.Shown += delegate
+            // A user on the dialog: the timer ticks in its modal loop.
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
             {
+                ISymbolSelector selector = Application.OpenForms.OfType<ISymbolSelector>().FirstOrDefault();
+                if (selector == null)
+                    return;
+                timer.Stop();
                 Pages.Find<NumericUpDown>(selector, "nudSize").Value = 12;
                 Pages.Find<Button>(selector, button).PerformClick();
             };
-            Assert.Equal(button == "btnOK", selector.SelectSymbol(old));
-            Assert.Equal(12, ((IMarkerSymbol)selector.m_pSelectedSymbol).Size);
-            Assert.Equal(8, old.Size);
+            timer.Start();
+            Pages.Find<Button>(page, "btnSymbol").PerformClick();
+            ((IPropertyPage)page).Submit();
+            Assert.Equal(button == "btnOK" ? 12 : 8, ((IMarkerSymbol)((ISimpleRenderer)layer.Renderer).Symbol).Size);
         }
+        Assert.Equal(8, old.Size);
+        page.FindForm().Dispose();
     }
 }
