@@ -12,8 +12,8 @@ using ESRI.ArcGIS.Geometry;
 namespace SolteFen.Underground.PrireNo
 {
 	/// <summary>
-	/// Hosts three renderer editors in panel1 and shows only one at a time. The visible one is the
-	/// display mode the user picked, and only that one is applied by Submit.
+	/// Hosts three renderer editors in panel1 and shows only one at a time. The checked radio button
+	/// is the display mode the user picked, and only its editor is applied by Submit.
 	/// </summary>
 	public class SymbolizePropertyControl : System.Windows.Forms.UserControl ,IPropertyPage
 	{
@@ -144,14 +144,14 @@ namespace SolteFen.Underground.PrireNo
         //修改图层属性
         public bool Submit()
         {
-            // Visibility is the only record of the chosen mode, so only the visible child writes
-            // its renderer. The other children's pending edits are dropped. The result is always
-            // true.
-            if (this.simpleRender.Visible)
+            // The checked radio button is the chosen mode, so only its child writes its renderer,
+            // even while the page is hidden. The other children's pending edits are dropped. The
+            // result is always true.
+            if (this.radioButton1.Checked)
                 this.simpleRender.Submit();
-            if (this.rangeRender.Visible)
+            if (this.radioButton3.Checked)
                 this.rangeRender.Submit();
-            if (this.catalogRender.Visible)
+            if (this.radioButton2.Checked)
                 this.catalogRender.Submit();
             return true;
         }

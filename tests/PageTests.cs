@@ -53,7 +53,7 @@ class NotAFeatureLayer : ILayer { }
 public class PageTests
 {
     [Fact]
-    public void PageOpensOnTheLayersEditorAndSubmitsOnlyTheVisibleOne()
+    public void PageOpensOnTheLayersEditorAndSubmitsOnlyTheChosenOne()
     {
         IGeoFeatureLayer layer = Pages.Layer(esriGeometryType.esriGeometryPolygon, "V", 1.0, 2.0, 5.0);
         layer.Renderer = RenderClass.ClassifyRenderer(layer, "V", 2, 0, Color.Blue, Color.Red);
@@ -65,6 +65,8 @@ public class PageTests
         Pages.Find<RadioButton>(page, "radioButton1").Checked = true;
         Assert.False(Pages.Find<Control>(page, "RangeRenderControl").Visible);
         Assert.NotNull(Pages.Find<Button>(page, "btnSymbol").Image);
+        // The host may submit while the page is hidden, e.g. behind another tab.
+        page.Hide();
         ((IPropertyPage)page).Submit();
         Assert.IsAssignableFrom<IFillSymbol>(((ISimpleRenderer)layer.Renderer).Symbol);
         page.FindForm().Dispose();
