@@ -321,6 +321,8 @@ namespace SolteFen.Underground.PrireNo
             if(Utils.GetLayerShapeType(pGeoFtrLayer) == 1)//点
             {
                 pSymbol = new SimpleMarkerSymbolClass();
+                ISimpleMarkerSymbol pSimSym = pSymbol as ISimpleMarkerSymbol;
+                pSimSym.Color = color;
             }
             else if(Utils.GetLayerShapeType(pGeoFtrLayer) ==2)//线
             {
