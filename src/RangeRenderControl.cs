@@ -158,9 +158,11 @@ namespace SolteFen.Underground.PrireNo
 
                 dblMin = dblMax;
             }
-            // If this changes the selection, cmbValueField_SelectedIndexChanged fires and rebuilds
-            // the renderer from the current combo values.
+            // Only shows the field: the handler is detached so the renderer's classes are not
+            // rebuilt from the combo values, which would drop them on a reopened page.
+            this.cmbValueField.SelectedIndexChanged -= new System.EventHandler(this.cmbValueField_SelectedIndexChanged);
             cmbValueField.SelectedItem = pClassBreaksRenderer.Field;
+            this.cmbValueField.SelectedIndexChanged += new System.EventHandler(this.cmbValueField_SelectedIndexChanged);
         }
 
         //获取满足过滤条件的要素个数

@@ -127,6 +127,12 @@ public class PageTests
         Assert.Equal(ColorTranslator.ToOle(Color.FromArgb(255, 192, 192)), ((ILineSymbol)renderer.get_Symbol(0)).Color.RGB);
         Assert.Equal(ColorTranslator.ToOle(Color.Red), ((ILineSymbol)renderer.get_Symbol(4)).Color.RGB);
         page.FindForm().Dispose();
+
+        // Reopened and applied unchanged, the layer keeps its classes.
+        page = Pages.Open(layer);
+        ((IPropertyPage)page).Submit();
+        Assert.Same(renderer, layer.Renderer);
+        page.FindForm().Dispose();
     }
 
     [Fact]
