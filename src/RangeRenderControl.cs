@@ -78,11 +78,11 @@ namespace SolteFen.Underground.PrireNo
             {
                 // With no class-break renderer, the gradient buttons get default colours and the
                 // list stays empty.
-                IRgbColor pStartColo = Utils.GetRGBColor(250, 180, 0);
-                ISymbol pStartSym = GetDefaultSymbol(pStartColo);
+                IRgbColor pStartColor = Utils.GetRGBColor(250, 180, 0);
+                ISymbol pStartSym = GetDefaultSymbol(pStartColor);
                 Utils.DrawSym(pStartSym, this.btnStartColor);
-                IRgbColor pEndColo = Utils.GetRGBColor(255, 0, 0);
-                ISymbol pEndSym = GetDefaultSymbol(pEndColo);
+                IRgbColor pEndColor = Utils.GetRGBColor(255, 0, 0);
+                ISymbol pEndSym = GetDefaultSymbol(pEndColor);
                 Utils.DrawSym(pEndSym, this.btnEndColor);
 
                 // btnColor1 and btnColor2 are hidden. Their BackColor holds the gradient end
@@ -404,7 +404,7 @@ namespace SolteFen.Underground.PrireNo
             this.button3 = new System.Windows.Forms.Button();
             this.btnEndColor = new System.Windows.Forms.Button();
             this.btnStartColor = new System.Windows.Forms.Button();
-            this.dsd = new System.Windows.Forms.Label();
+            this.label4 = new System.Windows.Forms.Label();
             this.colorDialog1 = new System.Windows.Forms.ColorDialog();
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
@@ -512,7 +512,7 @@ namespace SolteFen.Underground.PrireNo
             this.groupBox1.Controls.Add(this.button3);
             this.groupBox1.Controls.Add(this.btnEndColor);
             this.groupBox1.Controls.Add(this.btnStartColor);
-            this.groupBox1.Controls.Add(this.dsd);
+            this.groupBox1.Controls.Add(this.label4);
             this.groupBox1.Location = new System.Drawing.Point(12, 12);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(408, 96);
@@ -568,13 +568,13 @@ namespace SolteFen.Underground.PrireNo
             this.btnStartColor.TabIndex = 5;
             this.btnStartColor.Click += new System.EventHandler(this.btnStartColor_Click);
             // 
-            // dsd
+            // label4
             // 
-            this.dsd.Location = new System.Drawing.Point(232, 56);
-            this.dsd.Name = "dsd";
-            this.dsd.Size = new System.Drawing.Size(16, 16);
-            this.dsd.TabIndex = 4;
-            this.dsd.Text = "类";
+            this.label4.Location = new System.Drawing.Point(232, 56);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(16, 16);
+            this.label4.TabIndex = 4;
+            this.label4.Text = "类";
             // 
             // RangeRenderControl
             // 
@@ -612,7 +612,7 @@ namespace SolteFen.Underground.PrireNo
         private System.Windows.Forms.Button button3;
         private System.Windows.Forms.Button btnEndColor;
         private System.Windows.Forms.Button btnStartColor;
-        private System.Windows.Forms.Label dsd;
+        private System.Windows.Forms.Label label4;
         private ImageList imageList1;
         private ColorDialog colorDialog1;
         private System.ComponentModel.IContainer components = null;
