@@ -134,7 +134,7 @@ namespace SolteFen.Underground.PrireNo
         }
 
         //值字段：字符串与数值字段
-        private void InitCombol()
+        private void InitCombo()
         {
             cmbValueField.Items.Clear();
             IFields pFields = pGeoFtrLayer.FeatureClass.Fields;
@@ -165,7 +165,7 @@ namespace SolteFen.Underground.PrireNo
             {
                 pGeoFtrLayer = value as IGeoFeatureLayer;
                 if (pGeoFtrLayer != null)
-                    InitCombol();
+                    InitCombo();
             }
         }
 

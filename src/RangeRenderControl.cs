@@ -71,7 +71,7 @@ namespace SolteFen.Underground.PrireNo
             {
                 // Setting SelectedItem raises cmbTypeNum_SelectedIndexChanged only when the
                 // selection changes. BreakCount is an int, which matches the int items added in
-                // InitCombol.
+                // InitCombo.
                 this.cmbTypeNum.SelectedItem = pClassBreaksRenderer.BreakCount;
             }
             else
@@ -173,10 +173,10 @@ namespace SolteFen.Underground.PrireNo
             return pFtrClass.FeatureCount(pQueryFilter);
         }
         /// <summary>
-        /// //初始化combox
+        /// 初始化下拉框
         /// </summary>
         /// <returns></returns>
-        bool InitCombol()
+        bool InitCombo()
         {
             cmbValueField.Items.Clear();
             cmbClassType.Items.Clear();
@@ -242,7 +242,7 @@ namespace SolteFen.Underground.PrireNo
             // The items are 1 to 9, so the parse always fits in a short.
             int iTypeNum = short.Parse(cmbTypeNum.SelectedItem.ToString());
             // The index, not the text, is passed to ClassifyRenderer, so the item order in
-            // InitCombol matters.
+            // InitCombo matters.
             int classType = cmbClassType.SelectedIndex;
 
             lyrRender = RenderClass.ClassifyRenderer(pGeoFtrLayer, strField, iTypeNum, classType, btnColor1.BackColor, btnColor2.BackColor);
@@ -360,7 +360,7 @@ namespace SolteFen.Underground.PrireNo
                 // previous contents.
                 pGeoFtrLayer = value as IGeoFeatureLayer;
                 if (pGeoFtrLayer != null)
-                    InitCombol();
+                    InitCombo();
             }
         }
     
