@@ -239,8 +239,7 @@ namespace SolteFen.Underground.PrireNo
 
             //设置分级图层
             string strField = cmbValueField.SelectedItem.ToString();
-            // The items are 1 to 9, so the parse always fits in a short.
-            int iTypeNum = short.Parse(cmbTypeNum.SelectedItem.ToString());
+            int iTypeNum = (int)cmbTypeNum.SelectedItem;
             // The index, not the text, is passed to ClassifyRenderer, so the item order in
             // InitCombo matters.
             int classType = cmbClassType.SelectedIndex;
