@@ -30,15 +30,15 @@ namespace SolteFen.Underground.PrireNo
        /// 根据符号创建并返回一个16位的位图 （支持⑴.MarkerSymbol⑵.LineSymbol⑶.FillSymbol⑷.TextSymbol四种的一种或它们集合类型）
        /// </summary>
        /// <param name="pSym">ISymbol</param>
-       /// <param name="dWidth">宽度</param>
-       /// <param name="dHeight">高度</param>
+       /// <param name="lWidth">宽度</param>
+       /// <param name="lHeight">高度</param>
        /// <returns>16位图片实例</returns>
-       public static Bitmap GetSymBitmap(ISymbol pSym, long dWidth, long dHeight)
+       public static Bitmap GetSymBitmap(ISymbol pSym, long lWidth, long lHeight)
        {
 
-           IGeometry pGeometry=CreateSymShape(pSym, dWidth, dHeight);//根据symbol创建一个临时的IGeomentry实例
+           IGeometry pGeometry=CreateSymShape(pSym, lWidth, lHeight);//根据symbol创建一个临时的IGeometry实例
 
-            IEnvelope pEnvelope = GetEnvelop(dWidth, dHeight);//根据宽度高度创建IEnvelope边界实例
+            IEnvelope pEnvelope = GetEnvelop(lWidth, lHeight);//根据宽度高度创建IEnvelope边界实例
             Bitmap bmp = Draw_Symbol(pSym, pGeometry, (Envelope)pEnvelope);//绘制BITMAP
            return bmp;
        }
@@ -53,7 +53,7 @@ namespace SolteFen.Underground.PrireNo
        {
            // Shape and envelope use three quarters of the control size, so a 40x32 picture box
            // gives a 30x24 drawing area inside it.
-           IGeometry pGeometry = CreateSymShape(pSym,picSym.Width*3L / 4L,picSym.Height*3L/4L);//根据symbol创建一个临时的IGeomentry实例
+           IGeometry pGeometry = CreateSymShape(pSym,picSym.Width*3L / 4L,picSym.Height*3L/4L);//根据symbol创建一个临时的IGeometry实例
 
            // Must match the size given to CreateSymShape so the geometry sits inside the envelope
            // being drawn.
@@ -66,16 +66,16 @@ namespace SolteFen.Underground.PrireNo
        /// 将当前的symbol写到指定的Button中.
        /// </summary>
        /// <param name="pSym">ISymbol</param>
-       /// <param name="picSym">按钮控件</param>
-       public static void DrawSym(ISymbol pSym, Button picSym)
+       /// <param name="btnSym">按钮控件</param>
+       public static void DrawSym(ISymbol pSym, Button btnSym)
        {
            // Same three-quarter sizing as the picture box overload, e.g. a 80x24 button gives
            // 60x18.
-           IGeometry pGeometry = CreateSymShape(pSym, picSym.Width * 3L / 4L, picSym.Height * 3L / 4L);//根据symbol创建一个临时的IGeomentry实例
+           IGeometry pGeometry = CreateSymShape(pSym, btnSym.Width * 3L / 4L, btnSym.Height * 3L / 4L);//根据symbol创建一个临时的IGeometry实例
 
-           IEnvelope pEnvelope = GetEnvelop(picSym.Width * 3L / 4L, picSym.Height * 3L / 4L);//根据宽度高度创建IEnvelope边界实例
+           IEnvelope pEnvelope = GetEnvelop(btnSym.Width * 3L / 4L, btnSym.Height * 3L / 4L);//根据宽度高度创建IEnvelope边界实例
            Bitmap bmp = Draw_Symbol(pSym, pGeometry, (Envelope)pEnvelope);//绘制BITMAP
-           picSym.Image = bmp;
+           btnSym.Image = bmp;
        }
 
        /// <summary>
@@ -108,7 +108,7 @@ namespace SolteFen.Underground.PrireNo
 
 
         /// <summary>
-        /// 根据symbol创建一个临时的IGeomentry实例
+        /// 根据symbol创建一个临时的IGeometry实例
         /// </summary>
         /// <param name="pSymbol">符号样式</param>
         /// <param name="lWidth">宽度</param>
@@ -171,25 +171,25 @@ namespace SolteFen.Underground.PrireNo
        /// 将符号样式转换成指定高的Bmp图像
        /// </summary>
        /// <param name="iHeight">位图高度 宽度为符号视图宽度</param>
-       /// <param name="mStyleglyCs">样式图库</param>
+       /// <param name="mStyleGalleryClass">样式图库</param>
        /// <param name="mStyleGalleryItem">样式图库项</param>
        /// <returns>转换后的位图</returns>
-       public static Bitmap StyleGalleryItemToBmp(int iHeight, IStyleGalleryClass mStyleglyCs, IStyleGalleryItem mStyleGalleryItem)
+       public static Bitmap StyleGalleryItemToBmp(int iHeight, IStyleGalleryClass mStyleGalleryClass, IStyleGalleryItem mStyleGalleryItem)
        {
            // Width follows the gallery class preview ratio, e.g. ratio 1.5 with height 20 gives
            // width 30.
-           int iWidth = (int)System.Math.Round(mStyleglyCs.PreviewRatio * iHeight);//根据当前样式的高度宽度比来得到宽度
-           return StyleGalleryItemToBmp(iWidth, iHeight, mStyleglyCs, mStyleGalleryItem);//图片转换方法
+           int iWidth = (int)System.Math.Round(mStyleGalleryClass.PreviewRatio * iHeight);//根据当前样式的高度宽度比来得到宽度
+           return StyleGalleryItemToBmp(iWidth, iHeight, mStyleGalleryClass, mStyleGalleryItem);//图片转换方法
        }
        /// <summary>
        /// 将符号样式转换成指定宽高的位图
        /// </summary>
        /// <param name="iWidth">宽度</param>
        /// <param name="iHeight">高度</param>
-       /// <param name="mStyleglyCs">样式图库</param>
+       /// <param name="mStyleGalleryClass">样式图库</param>
        /// <param name="mStyleGalleryItem">样式图库项</param>
        /// <returns>转换后的位图</returns>
-       public static Bitmap StyleGalleryItemToBmp(int iWidth, int iHeight, IStyleGalleryClass mStyleglyCs, IStyleGalleryItem mStyleGalleryItem)
+       public static Bitmap StyleGalleryItemToBmp(int iWidth, int iHeight, IStyleGalleryClass mStyleGalleryClass, IStyleGalleryItem mStyleGalleryItem)
        {
            System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(iWidth, iHeight);
            System.Drawing.Graphics m_Graphics = System.Drawing.Graphics.FromImage(bmp);
@@ -200,7 +200,7 @@ namespace SolteFen.Underground.PrireNo
            // bitmap is used elsewhere.
            System.IntPtr m_Hdc = m_Graphics.GetHdc();
            // The handle is narrowed to 32 bits because the preview call takes an int.
-           mStyleglyCs.Preview(mStyleGalleryItem.Item, m_Hdc.ToInt32(), ref mRECT);
+           mStyleGalleryClass.Preview(mStyleGalleryItem.Item, m_Hdc.ToInt32(), ref mRECT);
            m_Graphics.ReleaseHdc(m_Hdc);
            m_Graphics.Dispose();
            return bmp;
@@ -233,7 +233,7 @@ namespace SolteFen.Underground.PrireNo
            }
        }
        /// <summary>
-       /// 根据symbol创建一个临时的IGeomentry实例
+       /// 根据symbol创建一个临时的IGeometry实例
        /// </summary>
        /// <param name="pSymbol">符号样式</param>
        /// <param name="pEnvelope">边界实例</param>
